@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using SmartCalibration;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SmartCalibration.Tests
+{
+    /// <summary>
+    /// The program as its user starts it: Program.Main on its own UI thread. The tests reach the
+    /// form's controls and handlers by name, and call them on the thread the program would.
+    /// </summary>
+    public sealed class Programm : IDisposable
+    {
+        const BindingFlags Alle = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        public readonly SmartCalibrationForm Form;
+
+        public Programm()
+        {
+            MethodInfo main = typeof(SmartCalibrationForm).Assembly.GetType("SmartCalibration.Program").GetMethod("Main", Alle);
+            Thread ui = new Thread(() => main.Invoke(null, null)) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Form = (SmartCalibrationForm)Warten(() => Application.OpenForms.OfType<SmartCalibrationForm>().FirstOrDefault(f => f.Visible));
+        }
+
+        public T Feld<T>(string name)
+        {
+            return (T)typeof(SmartCalibrationForm).GetField(name, Alle).GetValue(Form);
+        }
+
+        public object Aufruf(string methode, params object[] argumente)
+        {
+            return typeof(SmartCalibrationForm).GetMethod(methode, Alle).Invoke(Form, argumente);
+        }
+
+        public void Ui(Action a)
+        {
+            Form.Invoke(a);
+        }
+
+        public static T Warten<T>(Func<T> bedingung, int sekunden = 15) where T : class
+        {
+            for (DateTime ende = DateTime.Now.AddSeconds(sekunden); DateTime.Now < ende; Thread.Sleep(50))
+            {
+                T t = bedingung();
+                if (t != null) return t;
+            }
+            throw new TimeoutException();
+        }
+
+        public void Dispose()
+        {
+            if (Form.IsHandleCreated) Ui(() => Form.Close());
+        }
+    }
+
+    [CollectionDefinition("Programm")]
+    public class ProgrammSammlung : ICollectionFixture<Programm> { }
+}
