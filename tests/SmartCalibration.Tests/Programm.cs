@@ -3,7 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using SmartCalibration;
+using RouterCom2;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -37,6 +37,22 @@ namespace SmartCalibration.Tests
         public object Aufruf(string methode, params object[] argumente)
         {
             return typeof(SmartCalibrationForm).GetMethod(methode, Alle).Invoke(Form, argumente);
+        }
+
+        /// <summary>Reads the system overview once, as btnStart does on its own thread.</summary>
+        public void Verbinden()
+        {
+            if (!Feld<bool>("mitSystemVerbunden"))
+                Aufruf("SystemAuslesenStarten");
+        }
+
+        /// <summary>Asks the router for its mode with the program's own query frame.</summary>
+        public static byte RouterModus()
+        {
+            LordevanSchnellBefehlAuswertung.modus = 0;
+            new SerielleSchnittstelle().send(new byte[] { 0x2A, 0x01, 0x05, 0x88, 0xA6 });
+            Warten(() => LordevanSchnellBefehlAuswertung.modus != 0 ? "" : null);
+            return LordevanSchnellBefehlAuswertung.modus;
         }
 
         public void Ui(Action a)

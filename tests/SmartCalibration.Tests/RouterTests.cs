@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using RouterCom2;
+using Xunit;
+
+namespace SmartCalibration.Tests
+{
+    [Collection("Programm")]
+    public class RouterTests
+    {
+        readonly Programm programm;
+
+        public RouterTests(Programm programm)
+        {
+            this.programm = programm;
+        }
+
+        [Fact]
+        public void SystemuebersichtListetJedesModulDesRouters()
+        {
+            programm.Verbinden();
+
+            Assert.Subset(programm.Feld<ComboBox>("comboBox1").Items.Cast<byte>().ToHashSet(), new byte[] { 5, 12, 23 }.ToHashSet());
+            string liste = programm.Feld<TextBox>("textBox9").Text;
+            Assert.Contains("5 - Buero", liste);
+            Assert.Contains("12 - Besprechungsraum", liste);
+            Assert.Contains("23 - Kueche", liste);
+            Assert.Equal(75, Programm.RouterModus());
+        }
+
+        [Fact]
+        public void OhneRouterWirdKeinerGefunden()
+        {
+            string datei = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "router.txt");
+            File.Move(datei, datei + ".weg");
+            try
+            {
+                Assert.False(new SerielleSchnittstelle().norrabexSystemFinden());
+            }
+            finally
+            {
+                File.Move(datei + ".weg", datei);
+            }
+        }
+
+        [Fact]
+        public void SpiegelZaehltBisZumStoppUndFindetModuleWieder()
+        {
+            programm.Verbinden();
+            Modul.ListeDerAngeschlossenenModule.RemoveAll(m => m.modulAdresse == 23);
+            int vorher = SpiegelAuswertung.spiegelZaehler;
+
+            programm.Ui(() => programm.Aufruf("btnSpiegelStarten_Click", null, EventArgs.Empty));
+            Programm.Warten(() => Modul.ListeDerAngeschlossenenModule.Find(m => m.modulAdresse == 23));
+            Assert.True(SpiegelAuswertung.spiegelZaehler > vorher);
+
+            programm.Ui(() => programm.Aufruf("btnSpiegelStoppen_Click", null, EventArgs.Empty));
+            int gestoppt = SpiegelAuswertung.spiegelZaehler;
+            Thread.Sleep(500);
+            Assert.Equal(gestoppt, SpiegelAuswertung.spiegelZaehler);
+        }
+
+        [Fact]
+        public void ModusKnoepfeSchaltenDenRouter()
+        {
+            programm.Verbinden();
+
+            programm.Ui(() => programm.Aufruf("btnAnwesend_Click", null, EventArgs.Empty));
+            Assert.Equal(32, Programm.RouterModus());
+            programm.Ui(() => programm.Aufruf("btnKonfigModus_Click", null, EventArgs.Empty));
+            Assert.Equal(75, Programm.RouterModus());
+        }
+    }
+}
