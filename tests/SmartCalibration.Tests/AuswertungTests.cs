@@ -8,6 +8,13 @@ namespace SmartCalibration.Tests
     [Collection("Programm")]
     public class AuswertungTests
     {
+        public AuswertungTests(Programm programm)
+        {
+            // No live values may come in through the port while these frames are evaluated.
+            if (programm.Feld<bool>("auswertungsThreadGestartet"))
+                programm.Anhalten();
+        }
+
         /// <summary>FF 23 01 L payload CS, with L the frame length less one.</summary>
         static byte[] Frame(params byte[] nutzdaten)
         {

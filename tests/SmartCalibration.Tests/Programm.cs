@@ -55,6 +55,44 @@ namespace SmartCalibration.Tests
             return LordevanSchnellBefehlAuswertung.modus;
         }
 
+        /// <summary>Chooses a module address in comboBox1; its handler starts the live values again.</summary>
+        public void Waehlen(byte adresse)
+        {
+            Verbinden();
+            Ui(() =>
+            {
+                Feld<ComboBox>("comboBox1").SelectedItem = adresse;
+                Aufruf("comboBox1_SelectedIndexChanged", null, EventArgs.Empty);
+            });
+        }
+
+        /// <summary>Stops the live values as "Dauerabfrage anhalten" does, and waits for the thread to end.</summary>
+        public void Anhalten()
+        {
+            Ui(() => Aufruf("button1_Click", null, EventArgs.Empty));
+            Warten(() => Feld<bool>("auswertungsThreadGestartet") ? null : "", 5);
+        }
+
+        /// <summary>Waits until the text box shows the value.</summary>
+        public void Zeigt(string textBox, object wert)
+        {
+            Warten(() => Feld<TextBox>(textBox).Text == wert.ToString() ? "" : null);
+        }
+
+        /// <summary>
+        /// Clicks a handler on the UI thread, answers the message box it opens and returns its text.
+        /// </summary>
+        public string Antworten(string handler, DialogResult antwort)
+        {
+            IAsyncResult klick = Form.BeginInvoke((Action)(() => Aufruf(handler, null, EventArgs.Empty)));
+            Form box = Warten(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is SmartCalibrationForm) && f.Visible));
+            // Mono's message box keeps its text in this field.
+            string text = (string)box.GetType().GetField("msgbox_text", Alle).GetValue(box);
+            box.Invoke((Action)(() => box.DialogResult = antwort));
+            Form.EndInvoke(klick);
+            return text;
+        }
+
         public void Ui(Action a)
         {
             Form.Invoke(a);
@@ -72,7 +110,8 @@ namespace SmartCalibration.Tests
 
         public void Dispose()
         {
-            if (Form.IsHandleCreated) Ui(() => Form.Close());
+            if (Feld<bool>("auswertungsThreadGestartet")) Anhalten();
+            Ui(() => Form.Close());
         }
     }
 
