@@ -56,10 +56,10 @@ namespace SmartCalibration.Tests
         }
 
         [Theory]
-        [InlineData(0, 0x00)]
-        [InlineData(1, 0x24)]
-        [InlineData(20, 0x00)]
-        [InlineData(21, 0x00)]
+        [InlineData(0, 0x00)]   // wrong first byte
+        [InlineData(1, 0x24)]   // wrong second byte
+        [InlineData(20, 0x00)]  // wrong checksum
+        [InlineData(21, 0x00)]  // one byte more than announced
         public void FehlerhafterFrameWirdVerworfen(int index, byte wert)
         {
             new Modul(99);
