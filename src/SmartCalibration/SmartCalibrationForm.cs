@@ -89,7 +89,14 @@ namespace SmartCalibration
                 pictureBox2.Visible = false;
             };
 
-            Invoke(minv2);
+            try
+            {
+                Invoke(minv2);
+            }
+            catch
+            {
+                Console.WriteLine("Fensterhandle");
+            }
         }
 
         /// <summary>
