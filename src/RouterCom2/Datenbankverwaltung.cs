@@ -39,7 +39,7 @@ namespace RouterCom2
         }
         public void datenbankEintragEingang(int wert1)
         {
-            string str = "UPDATE ausgaengeRelais4 SET Ausgang1 = ? WHERE modul = 4";
+            string str = "UPDATE Eingaenge SET Eingang1 = ? WHERE ModulAdresse = 4";
             cmd.CommandText = str;
             cmd.Parameters.Clear();
             cmd.Parameters.AddWithValue("?", wert1);

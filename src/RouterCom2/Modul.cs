@@ -67,7 +67,7 @@ namespace RouterCom2
 			if(mod != null)
 			{
                 mod.modulAdresse = _modulAdresse;
-                
+                mod.modulname = _modulName;
 			}
 			else
 			{

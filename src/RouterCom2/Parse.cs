@@ -16,10 +16,9 @@ namespace RouterCom2
         byte[] antwort;
 
         /// <summary>
-        /// Static, so every Parse instance shares this length; a parse running on another thread
-        /// can overwrite it while this one still uses it.
+        /// The length of this instance's answer; a parse running on another thread has its own.
         /// </summary>
-        static int laengeDerNutzBytes = 0;
+        int laengeDerNutzBytes = 0;
 
         /// <summary>
         /// The constructor returns before parsing starts or ends, so the caller gets no result back
@@ -143,9 +142,8 @@ namespace RouterCom2
                     // Auswertung 'SchnellerAblesen'
                 case 199:
                     {
-                        // Reads from the whole received answer and not from b, so the index counts
-                        // the 4 header bytes; with the header that is b[2].
-                        byte response = antwort[6];
+                        // Reads from b, the current answer, which may follow others in the frame.
+                        byte response = b[2];
                         if(response == 0x46)
                         {
                             // Fehler
@@ -165,9 +163,9 @@ namespace RouterCom2
 
                 case 201:
                     {
-                        // Byte 6 of the full answer is the module address and byte 7 the update
+                        // Byte 2 of the current answer is the module address and byte 3 the update
                         // progress in percent.
-                        Console.WriteLine("Updatestatus für Moduladresse {0}:  {1}%", antwort[6].ToString(),antwort[7].ToString());
+                        Console.WriteLine("Updatestatus für Moduladresse {0}:  {1}%", b[2].ToString(),b[3].ToString());
                         break;
                     }
 

@@ -54,20 +54,16 @@ namespace RouterCom2
 
         public void openConnection()
         {
-            try
-            {
-                // Every call adds the handlers again, so opening the port several times fires them
-                // more than once for each event.
-                serialPort.DataReceived += new SerialDataReceivedEventHandler(comPort_DataReceived);
-                serialPort.Open();
+            // An error in Open goes to the caller. The handlers are removed before they are added,
+            // so opening the port again does not fire them more than once for each event.
+            serialPort.Open();
+            serialPort.DataReceived -= new SerialDataReceivedEventHandler(comPort_DataReceived);
+            serialPort.DataReceived += new SerialDataReceivedEventHandler(comPort_DataReceived);
 
-                // Der Timer wird im normalen Kommunikationsablauf zurückgesetzt.
-                timer1.Elapsed += new System.Timers.ElapsedEventHandler(onTimerAbgelaufen);
-                timer1.AutoReset = false;
-
-            }
-            catch
-            {}
+            // Der Timer wird im normalen Kommunikationsablauf zurückgesetzt.
+            timer1.Elapsed -= new System.Timers.ElapsedEventHandler(onTimerAbgelaufen);
+            timer1.Elapsed += new System.Timers.ElapsedEventHandler(onTimerAbgelaufen);
+            timer1.AutoReset = false;
         }
         public void closeConnection()
         {
@@ -84,64 +80,72 @@ namespace RouterCom2
            System.IO.Ports.SerialDataReceivedEventArgs e)
         {
             // The timer is restarted on every receive. After a pause in the data,
-            // onTimerAbgelaufen reads whatever bytes are left or clears the receive list.
-            if (auswertezeitReset == true)
+            // onTimerAbgelaufen reads and evaluates whatever bytes are left or clears the receive
+            // list. Both read the port under the same lock, one after the other.
+            lock (serialPort)
             {
-                auswertezeitReset = false;
-            }
+                if (auswertezeitReset == true)
+                {
+                    auswertezeitReset = false;
+                }
 
-            if (serialPort.BytesToRead > 0)
-            {
-                timerReset();
-                int anzahl = serialPort.BytesToRead;
-                byte[] empfangEinesPakets = new byte[anzahl];
-                serialPort.Read(empfangEinesPakets,      // byte-array, welches mit den gelesenen Werten gefüllt wird
-                            0,          // ab welchemIndex soll geschrieben werden
-                            anzahl);    // Anzahl der zu lesenden Bytes
+                if (serialPort.BytesToRead > 0)
+                {
+                    timerReset();
+                    int anzahl = serialPort.BytesToRead;
+                    byte[] empfangEinesPakets = new byte[anzahl];
+                    serialPort.Read(empfangEinesPakets,      // byte-array, welches mit den gelesenen Werten gefüllt wird
+                                0,          // ab welchemIndex soll geschrieben werden
+                                anzahl);    // Anzahl der zu lesenden Bytes
 
-                // aus dem empfangenen Buffer werden die einzelnen pakete rekonstruiert und in der Empfangsliste eingetragen
-                Auswertung auswertungAllerEmpfangenenBytes = new Auswertung();
-                // A new Auswertung is created on every receive; the bytes collected across calls
-                // have to live in state it shares.
-                auswertungAllerEmpfangenenBytes.copyBytesToEmpfangsListe(empfangEinesPakets); 
+                    // aus dem empfangenen Buffer werden die einzelnen pakete rekonstruiert und in der Empfangsliste eingetragen
+                    Auswertung auswertungAllerEmpfangenenBytes = new Auswertung();
+                    // A new Auswertung is created on every receive; the bytes collected across calls
+                    // have to live in state it shares.
+                    auswertungAllerEmpfangenenBytes.copyBytesToEmpfangsListe(empfangEinesPakets); 
 
-                auswertungAllerEmpfangenenBytes.bytesAuswerten();
-            }
-            else
-            {
-                auswertezeitReset = true;
-                timerStop();
+                    auswertungAllerEmpfangenenBytes.bytesAuswerten();
+                }
+                else
+                {
+                    auswertezeitReset = true;
+                    timerStop();
+                }
             }
 
         }
         
         private void onTimerAbgelaufen(Object sender, ElapsedEventArgs e)
         {
-            int anzahl = serialPort.BytesToRead;
-            // lese verbleibende Bytes aus
-            if (anzahl > 0)
+            lock (serialPort)
             {
-                // datarecieved-thread hat nicht alle Bytes wegerfeifen können
-                // stelle evt. vorhandene verbleibende Bytes zusammen.
-                timerReset();
-                byte[] empfangEinesPakets = new byte[anzahl];
-                serialPort.Read(empfangEinesPakets, 0, anzahl);
-                Auswertung auswertungAllerEmpfangenenBytes = new Auswertung();
-                auswertungAllerEmpfangenenBytes.copyBytesToEmpfangsListe(empfangEinesPakets); // aus dem empfangenen Buffer werden
-                // die einzelnen pakete rekonstruiert und in der Empfangsliste eingetragen
-            }
-            else
-            {       // alles verbleibsel im Puffer weggeworfen.
-                Auswertung auswertungAllerEmpfangenenBytes = new Auswertung();
-				auswertungAllerEmpfangenenBytes.clearEmpfangsListe();
+                int anzahl = serialPort.BytesToRead;
+                // lese verbleibende Bytes aus
+                if (anzahl > 0)
+                {
+                    // datarecieved-thread hat nicht alle Bytes wegerfeifen können
+                    // stelle evt. vorhandene verbleibende Bytes zusammen.
+                    timerReset();
+                    byte[] empfangEinesPakets = new byte[anzahl];
+                    serialPort.Read(empfangEinesPakets, 0, anzahl);
+                    Auswertung auswertungAllerEmpfangenenBytes = new Auswertung();
+                    auswertungAllerEmpfangenenBytes.copyBytesToEmpfangsListe(empfangEinesPakets); // aus dem empfangenen Buffer werden
+                    // die einzelnen pakete rekonstruiert und in der Empfangsliste eingetragen
+                    auswertungAllerEmpfangenenBytes.bytesAuswerten();
+                }
+                else
+                {       // alles verbleibsel im Puffer weggeworfen.
+                    Auswertung auswertungAllerEmpfangenenBytes = new Auswertung();
+                    auswertungAllerEmpfangenenBytes.clearEmpfangsListe();
+                }
             }
         }
 
         public void send(string s)
         {
-            // The lock orders the writes from different threads. Without try/finally, an exception
-            // in Write leaves the lock held.
-            System.Threading.Monitor.Enter(serialPort);
+            // The lock orders the writes from different threads; it is released as well when
+            // Write throws.
+            lock (serialPort)
             {
 
                 if (serialPort.IsOpen)
@@ -150,14 +154,13 @@ namespace RouterCom2
                     serialPort.Write(s);
                 }
             }
-            System.Threading.Monitor.Exit(serialPort);
          
 
         }
 
         public void send(byte[] b)
         {
-            System.Threading.Monitor.Enter(serialPort);
+            lock (serialPort)
             {
            
                 if (serialPort.IsOpen)
@@ -165,7 +168,6 @@ namespace RouterCom2
     			 serialPort.Write(b, 0, b.Length);
                 }
             }
-            System.Threading.Monitor.Exit(serialPort);
 
         }
 
@@ -176,7 +178,7 @@ namespace RouterCom2
         public void sendWithCRC(byte[] b)
         {
             b[b.Length - 1] = checksummeBerechnen(b);
-            System.Threading.Monitor.Enter(serialPort);
+            lock (serialPort)
             {
 
 				if (serialPort.IsOpen)
@@ -187,7 +189,6 @@ namespace RouterCom2
 					serialPort.Write(b, 0, b.Length);
 				}
             }
-            System.Threading.Monitor.Exit(serialPort);
         }
 
 
@@ -302,7 +303,8 @@ namespace RouterCom2
             if (serialPort.IsOpen == false)
                 openConnection();
  
-                
+            // The answers are read here, so the receive handler must not take them meanwhile.
+            serialPort.DataReceived -= new SerialDataReceivedEventHandler(comPort_DataReceived);
             for (int i = 0; i < anzahlSendevorgaenge; i++)
             {
                 serialPort.Write(norrabexbefehl, 0, norrabexbefehl.Length);
@@ -313,6 +315,7 @@ namespace RouterCom2
                 empfangEinesPakets = new byte[bytesanEmfpangsBuffer];
                 serialPort.Read(empfangEinesPakets, 0, bytesanEmfpangsBuffer);
             }
+            serialPort.DataReceived += new SerialDataReceivedEventHandler(comPort_DataReceived);
 		    
 		    return empfangEinesPakets;
 

@@ -18,7 +18,8 @@ namespace RouterCom2
 
             Console.WriteLine("\n\nSpiegel wird ausgewertet!\n\n");
 
-            if (antwort.Length < 4){
+            // Bytes 0 to 8 are read below.
+            if (antwort.Length < 9){
                 return;
             }
 

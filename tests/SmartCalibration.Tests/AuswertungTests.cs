@@ -80,6 +80,16 @@ namespace SmartCalibration.Tests
         }
 
         [Fact]
+        public void KurzeSpiegelantwortWirdNichtGezaehlt()
+        {
+            int vorher = SpiegelAuswertung.spiegelZaehler;
+
+            new SpiegelAuswertung(Frame(0x87, 0x01));
+
+            Assert.Equal(vorher, SpiegelAuswertung.spiegelZaehler);
+        }
+
+        [Fact]
         public void AneinanderGehaengteModulantwortenWerdenNacheinanderAusgewertet()
         {
             new Modul(97);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using RouterCom2;
@@ -34,6 +35,10 @@ namespace SmartCalibration.Tests
         [Fact]
         public void OhneRouterWirdKeinerGefunden()
         {
+            programm.Verbinden();
+            // The program holds the router's port, so a second search cannot open it.
+            Assert.False(new SerielleSchnittstelle().norrabexSystemFinden());
+
             string datei = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "router.txt");
             File.Move(datei, datei + ".weg");
             try
@@ -44,6 +49,20 @@ namespace SmartCalibration.Tests
             {
                 File.Move(datei + ".weg", datei);
             }
+        }
+
+        [Fact]
+        public void ErneutesOeffnenMeldetJedenEmpfangEinmal()
+        {
+            programm.Verbinden();
+            SerielleSchnittstelle s1 = programm.Feld<SerielleSchnittstelle>("s1");
+
+            s1.closeConnection();
+            s1.openConnection();
+
+            object port = typeof(SerielleSchnittstelle).GetField("serialPort", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Delegate empfang = (Delegate)port.GetType().GetField("DataReceived", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(port);
+            Assert.Single(empfang.GetInvocationList());
         }
 
         [Fact]
@@ -67,6 +86,12 @@ namespace SmartCalibration.Tests
         public void ModusKnoepfeSchaltenDenRouter()
         {
             programm.Verbinden();
+            if (programm.Feld<bool>("auswertungsThreadGestartet"))
+                programm.Anhalten();
+
+            // A command sent directly returns the router's answer, FF 23 01 06 88 MODE CS.
+            byte[] antwort = programm.Feld<SerielleSchnittstelle>("s1").norrabexBefehlSenden(new byte[] { 0x2A, 0x01, 0x05, 0x88, 0xA6 }, 1);
+            Assert.Equal(new byte[] { 0xFF, 0x23, 0x01, 0x06, 0x88 }, antwort.Take(5));
 
             programm.Ui(() => programm.Aufruf("btnAnwesend_Click", null, EventArgs.Empty));
             Assert.Equal(32, Programm.RouterModus());
