@@ -49,6 +49,11 @@ namespace SmartCalibration
         /// </summary>
         bool mitSystemVerbunden = false;
 
+        /// <summary>
+        /// Tooltip des 100%-Knopfs
+        /// </summary>
+        ToolTip Tip1 = new ToolTip();
+
         public SmartCalibrationForm()
         {
             InitializeComponent();
@@ -56,6 +61,7 @@ namespace SmartCalibration
 
         private void btnStart_Click(object sender, EventArgs e)
         {
+            threadBeenden = false;
 
             //Thread StatusProgrammierung.
             Thread tSP = new Thread(test);
@@ -77,7 +83,8 @@ namespace SmartCalibration
 
             Invoke(minv);
             // Keeps the busy image shown while SmartControllerAuslesen is still waiting on the
-            // same counter; threadBeenden also ends it when the program is closed.
+            // same counter; threadBeenden also ends it when no router is found or the program is
+            // closed.
             while (SpiegelAuswertung.spiegelZaehler <= Modul.AnzahlAngeschlossenerModule
                 && !threadBeenden == true)
             {
@@ -113,6 +120,7 @@ namespace SmartCalibration
                 //
                 if (!s1.norrabexSystemFinden())
                 {
+                    threadBeenden = true;
                     MessageBox.Show("Kein norrabex Router gefunden!");
                     return;
 
@@ -576,9 +584,6 @@ namespace SmartCalibration
 
         private void btn100ProzentSetzen_MouseHover(object sender, EventArgs e)
         {
-            //Tooltip deklarieren
-            ToolTip Tip1 = new ToolTip();
-
             //Tooltip machen
             Tip1.SetToolTip(this.btn100ProzentSetzen,
                 "Die Luftqualität des ausgwählten Smartcontrollers wird mit den aktuellen Werten auf 100% Luftqualität geeicht");

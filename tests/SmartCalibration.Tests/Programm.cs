@@ -34,6 +34,11 @@ namespace SmartCalibration.Tests
             return (T)typeof(SmartCalibrationForm).GetField(name, Alle).GetValue(Form);
         }
 
+        public void Setzen(string name, object wert)
+        {
+            typeof(SmartCalibrationForm).GetField(name, Alle).SetValue(Form, wert);
+        }
+
         public object Aufruf(string methode, params object[] argumente)
         {
             return typeof(SmartCalibrationForm).GetMethod(methode, Alle).Invoke(Form, argumente);

@@ -39,15 +39,26 @@ namespace SmartCalibration.Tests
             // The program holds the router's port, so a second search cannot open it.
             Assert.False(new SerielleSchnittstelle().norrabexSystemFinden());
 
+            // As at the program's start: not connected, no module counted, nothing stopped.
+            if (programm.Feld<bool>("auswertungsThreadGestartet"))
+                programm.Anhalten();
+            int zaehler = SpiegelAuswertung.spiegelZaehler, anzahl = Modul.AnzahlAngeschlossenerModule;
+            SpiegelAuswertung.spiegelZaehler = Modul.AnzahlAngeschlossenerModule = 0;
+            programm.Setzen("mitSystemVerbunden", false);
+            programm.Setzen("threadBeenden", false);
             string datei = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "router.txt");
             File.Move(datei, datei + ".weg");
             try
             {
-                Assert.False(new SerielleSchnittstelle().norrabexSystemFinden());
+                Assert.Equal("Kein norrabex Router gefunden!", programm.Antworten("btnStart_Click", DialogResult.OK));
+                Programm.Warten(() => programm.Feld<PictureBox>("pictureBox2").Visible ? null : "", 5);
             }
             finally
             {
                 File.Move(datei + ".weg", datei);
+                SpiegelAuswertung.spiegelZaehler = zaehler;
+                Modul.AnzahlAngeschlossenerModule = anzahl;
+                programm.Setzen("mitSystemVerbunden", true);
             }
         }
 
