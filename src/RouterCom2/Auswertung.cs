@@ -16,7 +16,7 @@ namespace RouterCom2{
     /// </summary>
     class Auswertung{
 
-        private static System.Collections.Generic.List<byte[]> empfangsListe = new System.Collections.Generic.List<byte[]>();
+        private static List<byte[]> empfangsListe = new List<byte[]>();
         private static int anzahlBytesGesamt = 0;
         private static int posInArray = 0;
         private static byte[] routerAntwort;
@@ -55,9 +55,9 @@ namespace RouterCom2{
             // drops all received data and resets the evaluation time.
             if(routerAntwort[0] != 255){
                 this.clearEmpfangsListe();
-                SerielleSchnittstelle rstA = new SerielleSchnittstelle();
-                rstA.timerStop();
-                rstA.empfangsPufferLeeren();
+                SerielleSchnittstelle schnittstelle = new SerielleSchnittstelle();
+                schnittstelle.timerStop();
+                schnittstelle.empfangsPufferLeeren();
                 SerielleSchnittstelle.auswertezeitReset = true;
                 
                 anzahlBytesGesamt = 0;
@@ -69,9 +69,9 @@ namespace RouterCom2{
             
             if(routerAntwort[1] != 35){
                 this.clearEmpfangsListe();
-                SerielleSchnittstelle rstB = new SerielleSchnittstelle();
-                rstB.timerStop();                
-                rstB.empfangsPufferLeeren();
+                SerielleSchnittstelle schnittstelle = new SerielleSchnittstelle();
+                schnittstelle.timerStop();                
+                schnittstelle.empfangsPufferLeeren();
                 SerielleSchnittstelle.auswertezeitReset = true;
                 writeToDebugFile("Fehler in Byte 1");
                 return;
@@ -87,8 +87,8 @@ namespace RouterCom2{
             // matches.
             if(routerAntwort[3] + 1 == routerAntwortLaenge){
                 this.clearEmpfangsListe();
-                SerielleSchnittstelle rstC = new SerielleSchnittstelle();
-                rstC.timerStop();
+                SerielleSchnittstelle schnittstelle = new SerielleSchnittstelle();
+                schnittstelle.timerStop();
                 
                 if(!checksummeBerechnen(routerAntwort)){
                     SerielleSchnittstelle.auswertezeitReset = true;
@@ -102,9 +102,9 @@ namespace RouterCom2{
             // More bytes than announced: everything is dropped rather than split into frames.
             if(routerAntwort[3] + 1 < routerAntwortLaenge){
                 this.clearEmpfangsListe();
-                SerielleSchnittstelle rstD = new SerielleSchnittstelle();
-                rstD.timerStop();    
-                rstD.empfangsPufferLeeren();
+                SerielleSchnittstelle schnittstelle = new SerielleSchnittstelle();
+                schnittstelle.timerStop();    
+                schnittstelle.empfangsPufferLeeren();
                 SerielleSchnittstelle.auswertezeitReset = true;
                 return;
             }

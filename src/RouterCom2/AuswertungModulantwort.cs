@@ -27,7 +27,7 @@ namespace RouterCom2
                 case 0xD2:    // Kalibrierung eines Sensoreingangs im Modul
 
                     // Reads up to index 15; shorter answers are skipped inside.
-                    KalibrierungAuswertung kA = new KalibrierungAuswertung(antwort);
+                    new KalibrierungAuswertung(antwort);
                      break;
 
                 case 0x0A:

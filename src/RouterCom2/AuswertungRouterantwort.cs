@@ -12,7 +12,7 @@ namespace RouterCom2{
 
                 case 0x88:    // Antwort Lordevan Schnellbefehl (0x88)
 
-                    LordevanSchnellBefehlAuswertung gbsBA = new LordevanSchnellBefehlAuswertung(antwort);
+                    new LordevanSchnellBefehlAuswertung(antwort);
                 break;
             }
         }       

@@ -9,16 +9,16 @@ namespace RouterCom2{
         /// </summary>
         public static byte modus = 0;
 
-        byte[] gbsByte = new byte[2];
+        byte[] antwort;
 
-        public LordevanSchnellBefehlAuswertung(byte[] gbsByte){
-            this.gbsByte = gbsByte;
+        public LordevanSchnellBefehlAuswertung(byte[] antwort){
+            this.antwort = antwort;
             // Stored before the switch, so unknown values are kept as well.
-            LordevanSchnellBefehlAuswertung.modus = gbsByte[1];
+            LordevanSchnellBefehlAuswertung.modus = antwort[1];
             
             // The high nibble 1 means absent and 2 means present, with low bits 1 for day and 2
             // for night. 75 is configuration mode.
-            switch(gbsByte[1]){
+            switch(antwort[1]){
                 case 16:
                     Console.WriteLine("\n" + "Router befindet sich im Modus: \t ABWESEND" + "\n"); 
                 break;

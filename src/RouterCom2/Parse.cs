@@ -29,7 +29,7 @@ namespace RouterCom2
             this.antwort = antwort;
 
             // Das parsen wird auf einem eigenen Thread ausgeführt.
-            System.Threading.Thread th = new System.Threading.Thread(parse);
+            Thread th = new Thread(parse);
             th.Start();
         }
 
@@ -42,7 +42,6 @@ namespace RouterCom2
         private void parse()
         {
             // Anzahl nützlicher Bytes aus der Nachricht auslesen
-            int antwortlaenge = antwort.Length;
             // Byte 3 holds the length of the whole answer, the 4 header bytes included; the answer
             // must have at least 4 bytes.
             laengeDerNutzBytes = antwort[3];
@@ -194,7 +193,7 @@ namespace RouterCom2
                         Console.WriteLine("Es handelt sich um eine Routerantwort");
                         // Any first byte not handled above is taken as a router answer, and its
                         // length comes from a fixed table keyed by that byte.
-                        int bytes = laengeDerRouterBefehlsAntwortErmitteln((int)b[0]);
+                        int bytes = laengeDerRouterBefehlsAntwortErmitteln(b[0]);
                         if(bytes == -1)
                         {
                             Console.WriteLine("\n\n\nBefehl nicht bekannt -> Abbruch!!!\n\n\n");

@@ -265,11 +265,11 @@ namespace RouterCom2
 
 					    // The waits give the DataReceived handler time to parse the answers before
 					    // modus is checked.
-					    System.Threading.Thread.Sleep(100);
+					    Thread.Sleep(100);
 					    // Sent as it is, without a new checksum; its last byte is already in the
 					    // array.
 					    send(norrabexBefehlAllgemeinenMenueAnfordern);
-					    System.Threading.Thread.Sleep(200);
+					    Thread.Sleep(200);
 
 					    try
 					    {
@@ -308,7 +308,7 @@ namespace RouterCom2
             for (int i = 0; i < anzahlSendevorgaenge; i++)
             {
                 serialPort.Write(norrabexbefehl, 0, norrabexbefehl.Length);
-                System.Threading.Thread.Sleep(200);
+                Thread.Sleep(200);
                 // Reads only what has arrived within 200 ms; an answer that comes later is left
                 // for the next read.
                 bytesanEmfpangsBuffer = serialPort.BytesToRead;

@@ -110,8 +110,7 @@ namespace RouterCom2
                 break;
 
                 case 0x50:
-                    byte mySBbyte1 = antwort[7];
-                    switch(mySBbyte1) {
+                    switch(spiegelKanal) {
                         case 0x64:
                             break;
 
