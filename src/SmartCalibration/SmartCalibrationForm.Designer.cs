@@ -421,7 +421,7 @@ namespace SmartCalibration
             this.btnLogFile.TabIndex = 39;
             this.btnLogFile.Text = "Log-File speichern";
             this.btnLogFile.UseVisualStyleBackColor = true;
-            this.btnLogFile.Click += new System.EventHandler(this.button2_Click_1);
+            this.btnLogFile.Click += new System.EventHandler(this.btnLogFile_Click);
             // 
             // btn10ProzentSetzen
             // 
@@ -432,7 +432,7 @@ namespace SmartCalibration
             this.btn10ProzentSetzen.TabIndex = 15;
             this.btn10ProzentSetzen.Text = "Setze unteren Bereich auf 10% LQ";
             this.btn10ProzentSetzen.UseVisualStyleBackColor = true;
-            this.btn10ProzentSetzen.Click += new System.EventHandler(this.button3_Click);
+            this.btn10ProzentSetzen.Click += new System.EventHandler(this.btn10ProzentSetzen_Click);
             // 
             // label16
             // 

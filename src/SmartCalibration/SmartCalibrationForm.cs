@@ -12,7 +12,7 @@ namespace SmartCalibration
         /// <summary>
         /// Deklaration SerielleSchnittstelle
         /// </summary>
-        static SerielleSchnittstelle s1 = new SerielleSchnittstelle();
+        static SerielleSchnittstelle serielleSchnittstelle = new SerielleSchnittstelle();
 
         /// <summary>
         /// Flag ob der Thread beendet werden soll
@@ -64,9 +64,9 @@ namespace SmartCalibration
             threadBeenden = false;
 
             //Thread StatusProgrammierung.
-            Thread tSP = new Thread(test);
-            tSP.IsBackground = true;
-            tSP.Start();
+            Thread ladebildThread = new Thread(ladebildAnzeigen);
+            ladebildThread.IsBackground = true;
+            ladebildThread.Start();
 
             //System auslesen
             Thread SystemAuslesenThread = new Thread(SystemAuslesenStarten);
@@ -74,7 +74,7 @@ namespace SmartCalibration
             SystemAuslesenThread.Start();
         }
 
-        void test()
+        void ladebildAnzeigen()
         {
             MethodInvoker minv = delegate()
             {
@@ -86,7 +86,7 @@ namespace SmartCalibration
             // same counter; threadBeenden also ends it when no router is found or the program is
             // closed.
             while (SpiegelAuswertung.spiegelZaehler <= Modul.AnzahlAngeschlossenerModule
-                && !threadBeenden == true)
+                && !threadBeenden)
             {
                 Thread.Sleep(100);
             }
@@ -118,7 +118,7 @@ namespace SmartCalibration
                 //
                 //Die Abfrage ob der Router gefunden wurde
                 //
-                if (!s1.norrabexSystemFinden())
+                if (!serielleSchnittstelle.norrabexSystemFinden())
                 {
                     threadBeenden = true;
                     MessageBox.Show("Kein norrabex Router gefunden!");
@@ -168,7 +168,7 @@ namespace SmartCalibration
         {
             byte[] b = { 42, 1, 6, 99, 1, 79 };
             
-            s1.sendWithCRC(b);
+            serielleSchnittstelle.sendWithCRC(b);
             // Each command is followed by a fixed pause instead of waiting for a reply, giving the
             // router time before the next frame.
             System.Threading.Thread.Sleep(200);
@@ -186,7 +186,7 @@ namespace SmartCalibration
             byte[] b = { 42, 1, 6, 137, 0, 0 };
             b[4] = modus; 
 
-            s1.sendWithCRC(b);
+            serielleSchnittstelle.sendWithCRC(b);
 
             System.Threading.Thread.Sleep(200);
 
@@ -202,7 +202,7 @@ namespace SmartCalibration
             // Index 5 carries the mirror read speed from spiegelZeit, 50 by default.
             b[5] = this.spiegelZeit;
             
-            s1.sendWithCRC(b);
+            serielleSchnittstelle.sendWithCRC(b);
 
             Console.WriteLine("Spiegel gestartet");
             Thread.Sleep(200);
@@ -214,7 +214,7 @@ namespace SmartCalibration
         void spiegelStoppen()
         {
             byte[] b = { 42, 1, 6, 135, 254, 0 };
-            s1.sendWithCRC(b);
+            serielleSchnittstelle.sendWithCRC(b);
 
             Thread.Sleep(200);
             Console.WriteLine("Spiegel gestoppt");
@@ -281,13 +281,13 @@ namespace SmartCalibration
         private void btnKonfigModus_Click(object sender, EventArgs e)
         {
             byte[] b = { 42, 1, 6, 137, 75, 0 };
-            s1.sendWithCRC(b);
+            serielleSchnittstelle.sendWithCRC(b);
         }
 
         private void btnAnwesend_Click(object sender, EventArgs e)
         {
             byte[] b = { 42, 1, 6, 137, 32, 0 };
-            s1.sendWithCRC(b);        
+            serielleSchnittstelle.sendWithCRC(b);        
         }
 
         /// <summary>
@@ -400,7 +400,7 @@ namespace SmartCalibration
                                 148};
                 b[4] = modulAdressGlobal;
 
-                s1.sendWithCRC(b);                
+                serielleSchnittstelle.sendWithCRC(b);                
                 // The reply is evaluated elsewhere into the module list; the pause gives it time
                 // before the values are shown.
                 Thread.Sleep(wartezeitDauerabfrage);
@@ -578,7 +578,7 @@ namespace SmartCalibration
             b[14] = min_AD_WertLow;
             b[15] = min_AD_WertHigh;
 
-            s1.sendWithCRC(b);
+            serielleSchnittstelle.sendWithCRC(b);
 
         }
 
@@ -589,7 +589,7 @@ namespace SmartCalibration
                 "Die Luftqualität des ausgwählten Smartcontrollers wird mit den aktuellen Werten auf 100% Luftqualität geeicht");
         }
 
-        private void button2_Click_1(object sender, EventArgs e)
+        private void btnLogFile_Click(object sender, EventArgs e)
         {
             LogFileAnlegen();
         }
@@ -712,7 +712,7 @@ namespace SmartCalibration
 
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void btn10ProzentSetzen_Click(object sender, EventArgs e)
         {
             DialogResult answerDialog;
             

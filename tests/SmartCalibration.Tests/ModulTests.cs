@@ -37,7 +37,7 @@ namespace SmartCalibration.Tests
 
         [Theory]
         [InlineData("btn100ProzentSetzen_Click", 100, "txtBoxMaxWertDerLQ", "txtBoxMaximumADWertLow", "txtBoxMaximumADWertHigh")]
-        [InlineData("button3_Click", 10, "txtBoxMinWertDerLQ", "txtBoxMinimumADWertLow", "txtBoxMinimumADWertHigh")]
+        [InlineData("btn10ProzentSetzen_Click", 10, "txtBoxMinWertDerLQ", "txtBoxMinimumADWertLow", "txtBoxMinimumADWertHigh")]
         public void BereichWirdMitDenAktuellenWertenGeeicht(string knopf, int prozent, string lq, string adLow, string adHigh)
         {
             programm.Waehlen(23);
@@ -79,7 +79,7 @@ namespace SmartCalibration.Tests
             Directory.SetCurrentDirectory(ordner);
             try
             {
-                Assert.Equal("Log-File gespeichert!", programm.Antworten("button2_Click_1", DialogResult.OK));
+                Assert.Equal("Log-File gespeichert!", programm.Antworten("btnLogFile_Click", DialogResult.OK));
 
                 string datei = Assert.Single(Directory.GetFiles(ordner));
                 Assert.Matches(@"^05-Buero_\d+_\d+_\d+_\d+_\d+_\d+\.log$", Path.GetFileName(datei));

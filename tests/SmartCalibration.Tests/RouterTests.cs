@@ -66,10 +66,10 @@ namespace SmartCalibration.Tests
         public void ErneutesOeffnenMeldetJedenEmpfangEinmal()
         {
             programm.Verbinden();
-            SerielleSchnittstelle s1 = programm.Feld<SerielleSchnittstelle>("s1");
+            SerielleSchnittstelle schnittstelle = programm.Feld<SerielleSchnittstelle>("serielleSchnittstelle");
 
-            s1.closeConnection();
-            s1.openConnection();
+            schnittstelle.closeConnection();
+            schnittstelle.openConnection();
 
             object port = typeof(SerielleSchnittstelle).GetField("serialPort", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             Delegate empfang = (Delegate)port.GetType().GetField("DataReceived", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(port);
@@ -101,7 +101,7 @@ namespace SmartCalibration.Tests
                 programm.Anhalten();
 
             // A command sent directly returns the router's answer, FF 23 01 06 88 MODE CS.
-            byte[] antwort = programm.Feld<SerielleSchnittstelle>("s1").norrabexBefehlSenden(new byte[] { 0x2A, 0x01, 0x05, 0x88, 0xA6 }, 1);
+            byte[] antwort = programm.Feld<SerielleSchnittstelle>("serielleSchnittstelle").norrabexBefehlSenden(new byte[] { 0x2A, 0x01, 0x05, 0x88, 0xA6 }, 1);
             Assert.Equal(new byte[] { 0xFF, 0x23, 0x01, 0x06, 0x88 }, antwort.Take(5));
 
             programm.Ui(() => programm.Aufruf("btnAnwesend_Click", null, EventArgs.Empty));
